@@ -1,14 +1,16 @@
-// The host's part: the scene that Unity would load, and the frames.
+// The host's part: the scene Unity would load, and its frames.
 using System;
 using System.Linq;
 using UnityEngine;
 
 public static class Scene {
+	static PlayerGet get;
+
 	public static void Build() {
 		Engine.objects.Clear();
 		var player = new GameObject("FPSController");
 		player.AddComponent<Collider>();
-		var get = player.AddComponent<PlayerGet>();
+		get = player.AddComponent<PlayerGet>();
 		get.MP5 = new GameObject("MP5");
 		get.MP5.AddComponent<GunRotation>();
 		get.MP5.SetActive(false);
@@ -40,7 +42,7 @@ public static class Scene {
 		switch (word[0]) {
 			case "fire": Input.buttons.Add(0); break;
 			case "look": Input.axes["Mouse Y"] = float.Parse(word[1]); break;
-			case "move": GameObject.Find("FPSController").transform.position = new Vector3(float.Parse(word[1]), 0, float.Parse(word[2])); break;
+			case "move": get.transform.position = new Vector3(float.Parse(word[1]), 0, float.Parse(word[2])); break;
 			case "wait": frames = int.Parse(word[1]); break;
 		}
 		for (int i = 0; i < frames; i++) Engine.Step();
@@ -50,7 +52,6 @@ public static class Scene {
 		Build();
 		for (string line; (line = Console.ReadLine()) != null;) {
 			Play(line);
-			var get = GameObject.Find("FPSController").GetComponent<PlayerGet>();
 			var up = get.MP5.transform.rotation * new Vector3(0, 1, 0);
 			Console.WriteLine($"t={Time.time:F2} {get.weaponState} up={up} bullets={Engine.objects.Count(g => g.name == "MP5_Bullet(Clone)")}");
 			foreach (var z in Engine.objects.Where(g => g.activeSelf && g.tag == "Zombie"))

@@ -43,7 +43,7 @@ namespace UnityEngine {
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public static GameObject Find(string name) => Engine.objects.FirstOrDefault(g => g.activeSelf && g.name == name);
 		public void SendMessage(string methodName, object value = null) {
-			foreach (var b in components.OfType<MonoBehaviour>().ToArray()) {
+			foreach (var b in components.OfType<MonoBehaviour>()) {
 				var m = b.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				m?.Invoke(b, m.GetParameters().Length > 0 ? new[] { value } : null);
 			}
@@ -58,9 +58,7 @@ namespace UnityEngine {
 		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 	}
 
-	public class MonoBehaviour : Component {
-		public static void print(object message) => Console.Error.WriteLine(message);
-	}
+	public class MonoBehaviour : Component { public static void print(object message) => Console.Error.WriteLine(message); }
 
 	public class Transform : Component {
 		public Vector3 position;
@@ -85,7 +83,7 @@ namespace UnityEngine {
 
 	public struct Quaternion {
 		N.Quaternion q;
-		internal Quaternion(N.Quaternion q) { this.q = q; }
+		internal Quaternion(N.Quaternion q) => this.q = q;
 		const float rad = MathF.PI / 180;
 		public static Quaternion Euler(float x, float y, float z) => new(N.Quaternion.CreateFromYawPitchRoll(y * rad, x * rad, z * rad));
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new(a.q * b.q);
@@ -112,10 +110,7 @@ namespace UnityEngine {
 		public static int Range(int min, int max) => random.Next(min, max);
 	}
 
-	public static class Time {
-		public const float deltaTime = 0.02f;
-		public static float time;
-	}
+	public static class Time { public const float deltaTime = 0.02f; public static float time; }
 
 	public static class Input {
 		public static Dictionary<string, float> axes = new();
@@ -130,7 +125,7 @@ namespace UnityEngine {
 		internal static Dictionary<GameObject, float> doomed = new();
 		static HashSet<(Collider, Collider)> touching = new();
 
-		// What is destroyed in this frame touches nothing more: a bullet hits one zombie.
+		// Destroyed in this frame: touches nothing more.
 		static bool Gone(Component c) => doomed.TryGetValue(c.gameObject, out var due) && due <= Time.time;
 
 		public static void Step() {
@@ -147,9 +142,9 @@ namespace UnityEngine {
 				for (int j = i + 1; j < colliders.Length; j++) {
 					var (a, b) = (colliders[i], colliders[j]);
 					var d = a.transform.position - b.transform.position;
-					if (d.x * d.x + d.y * d.y + d.z * d.z >= 1) {
+					if (d.x * d.x + d.y * d.y + d.z * d.z >= 1)
 						touching.Remove((a, b));
-					} else if (!Gone(a) && !Gone(b) && touching.Add((a, b))) {
+					else if (!Gone(a) && !Gone(b) && touching.Add((a, b))) {
 						a.gameObject.SendMessage("OnTriggerEnter", b);
 						b.gameObject.SendMessage("OnTriggerEnter", a);
 					}
