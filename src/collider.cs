@@ -28,9 +28,9 @@ public class collider : MonoBehaviour {
 		float dis_z=distance.z*1/dis;
 		// Dividing by dis gives a unit direction with no vertical tilt.
 		transform.forward=new Vector3(dis_x,0,dis_z);//使僵尸始终保持在与主角同一水平面上并面朝主角
-		//调整当僵尸距离主角1.3米〜20米以内时速度与方向
-		if(dis >= 1.3 && dis <= 20){
-			rigidbody.velocity=transform.forward*Speed;
+		//调整当僵尸距离主角20米以内时速度与方向，1.3米以内停下
+		if(dis <= 20){
+			rigidbody.velocity=dis < 1.3 ? new Vector3(0,0,0) : transform.forward*Speed;
 		}
 		//当僵尸距玩家角色大于20米时降低其速度
 		if(dis > 20){

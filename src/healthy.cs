@@ -21,7 +21,7 @@ public class healthy : MonoBehaviour {
 		if (hp > 80) {
 			SendMessage ("peace");//hp大于80时发送消息给Collider.cs触发敌人平静的方法
 		}
-		if (hp < 0) {
+		if (hp <= 0) {
 			Destroy(gameObject);
 		}
 		// Time grows per frame, so healing starts 161 frames after the last hit (161 × 0.125 >

@@ -119,7 +119,6 @@ namespace UnityEngine {
 		public static bool GetMouseButtonDown(int button) => buttons.Contains(button);
 	}
 
-	// The host's part: the scene and its frames.
 	public static class Engine {
 		public static List<GameObject> objects = new();
 		internal static Dictionary<GameObject, float> doomed = new();
