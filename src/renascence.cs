@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class renascence : MonoBehaviour {
 	public GameObject chongsheng;
-	private int number;
 	void Start () {
 		spawn ();
 	}
@@ -13,8 +12,7 @@ public class renascence : MonoBehaviour {
 		// Needs scene objects renascence1 to renascence5, and spawns one zombie at each, once at
 		// start.
 		for (int i=1; i<=5; i++) {
-			number=i;
-			GameObject	eanemy= Instantiate(chongsheng, GameObject.Find("renascence"+number).transform.position,GameObject.Find("renascence"+number).transform.rotation) as GameObject;
+			Instantiate(chongsheng, GameObject.Find("renascence"+i).transform.position,GameObject.Find("renascence"+i).transform.rotation);
 		}
 	}
 }
