@@ -24,8 +24,8 @@ public class collider : MonoBehaviour {
 		// Horizontal distance only, so x=3, z=4 gives 5.
 		float dis=Mathf.Sqrt(Mathf.Abs(distance.x*distance.x+distance.z*distance.z));//计算僵尸与玩家角色的距离
 		//统一坐标系z方向为水平方向
-		float dis_x=distance.x*1/dis;
-		float dis_z=distance.z*1/dis;
+		float dis_x=distance.x/dis;
+		float dis_z=distance.z/dis;
 		// Dividing by dis gives a unit direction with no vertical tilt.
 		transform.forward=new Vector3(dis_x,0,dis_z);//使僵尸始终保持在与主角同一水平面上并面朝主角
 		//调整当僵尸距离主角20米以内时速度与方向，1.3米以内停下
