@@ -6,6 +6,6 @@ public class GunRotation : MonoBehaviour {
 		float v=Input.GetAxis("Mouse Y");
 		print (v);
 		// Tilts around local Z by mouse Y, scaled by size per second.
-		transform.Rotate(new Vector3(0,0,((v) *Time.deltaTime*size)));
+		transform.Rotate(new Vector3(0,0,v*Time.deltaTime*size));
 	}
 }
